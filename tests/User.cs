@@ -1,0 +1,69 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using X_CuneiformMemory.Droid;
+using Xunit;
+
+// App keeps its state in static fields: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace X_CuneiformMemory.Tests
+{
+    /// <summary>
+    /// Opens the app through the stand-in of the Android platform, as the start does, and taps
+    /// through its pages as a user would. Each test gets a store of its own.
+    /// </summary>
+    public abstract class User : IDisposable
+    {
+        protected readonly string store = Path.GetTempFileName();
+
+        protected User()
+        {
+            File.Delete(store);
+            Forms.PropertiesPath = store;
+            FormsAppCompatActivity.AlertAnswer = null;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+        }
+
+        public void Dispose() => File.Delete(store);
+
+        protected static MainActivity Launch()
+        {
+            var activity = new MainActivity();
+            activity.Start();
+            return activity;
+        }
+
+        protected static NavigationPage Navigation => (NavigationPage)Application.Current.MainPage;
+
+        protected static Page Shown => Navigation.CurrentPage;
+
+        protected static string Text(string key) => App.GetResxText(key);
+
+        protected static string Alert => FormsAppCompatActivity.LastAlert?.Title + ": " + FormsAppCompatActivity.LastAlert?.Message;
+
+        /// <summary>Taps the toolbar or menu item with this text on the page shown.</summary>
+        protected static void Tap(string text, Page page = null)
+        {
+            var item = (page ?? Shown).ToolbarItems.Single(i => i.Text == text);
+            ((IMenuItemController)item).Activate();
+        }
+
+        protected static T Find<T>(string name, Page page = null) where T : Element => (page ?? Shown).FindByName<T>(name);
+
+        protected static void WaitFor(Func<bool> done, int seconds = 10)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!done())
+            {
+                if (DateTime.Now > end)
+                    throw new TimeoutException();
+                Thread.Sleep(50);
+            }
+        }
+    }
+}
