@@ -94,8 +94,8 @@ namespace X_CuneiformMemory
                 Grd_info.HorizontalOptions = LayoutOptions.Start;
             }
 
-            double gridWidth = (Gd_memory.Width >= 0 ? Width : Gd_memory.Width);
-            double gridHeight = (Gd_memory.Height >= 0 ? Height : Gd_memory.Height);
+            double gridWidth = (Gd_memory.Width >= 0 ? Gd_memory.Width : Width);
+            double gridHeight = (Gd_memory.Height >= 0 ? Gd_memory.Height : Height);
             // The cell is square and sized by the tighter dimension, e.g. 400 x 600 with 4x4 gives
             // min(100, 150) - 4 = 96.
             double cellWidth = Math.Min((gridWidth / App._gameData.cols), (gridHeight / App._gameData.rows)) - 4; // 4 = Margin * 2
