@@ -42,6 +42,9 @@ namespace X_CuneiformMemory.Tests
 
         protected static Page Shown => Navigation.CurrentPage;
 
+        /// <summary>The device's back button.</summary>
+        protected static void Back() => Navigation.PopAsync().Wait();
+
         protected static string Text(string key) => App.GetResxText(key);
 
         protected static string Alert => FormsAppCompatActivity.LastAlert?.Title + ": " + FormsAppCompatActivity.LastAlert?.Message;

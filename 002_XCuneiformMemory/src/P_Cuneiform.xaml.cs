@@ -138,7 +138,7 @@ namespace X_CuneiformMemory
         {
             await Navigation.PushAsync(new P_Help1item
             {
-                BindingContext = new Tuple<string, string, string, string>(
+                BindingContext = new Tripel<string, string, string, string>(
                     App.GetResxText("appName"),
                     App.GetResxText("help"),
                     App.GetResxText("flowDirection"),

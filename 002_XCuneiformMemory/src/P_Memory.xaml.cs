@@ -301,18 +301,18 @@ namespace X_CuneiformMemory
 
         private async void Btn_Help_Clicked(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new P_Help1item { BindingContext = new { title = App.GetResxText("appName"), subtitle = App.GetResxText("help"), flow = App.GetResxText("flowDirection"), pagetext = App.GetResxText("helpText") } });
+            await Navigation.PushAsync(new P_Help1item { BindingContext = new Tripel<string, string, string, string>(App.GetResxText("appName"), App.GetResxText("help"), App.GetResxText("flowDirection"), App.GetResxText("helpText")) });
         }
 
         async void Btn_dialect_Activated(Object sender, EventArgs e)
         {
             string dialect;
-            // The offered dialect is always the one not currently set. Confirming stores that
-            // name, and a later "BA" check decides the style.
+            // The offered dialect is always the one not currently set. Confirming stores its
+            // localized name, whose "BA" mark a later check reads to decide the style.
             if (App._mySettings.dialect.Contains("BA") == true)
-                dialect = "Sumero-Akkadian";
+                dialect = App.GetResxText("dialect_SumAkk");
             else
-                dialect = "Neo-Assyrian";
+                dialect = App.GetResxText("dialect_neoAss");
             var wantChange = await DisplayAlert(App.GetResxText("warning"), string.Format(App.GetResxText("dialect_choice_hint"), dialect), App.GetResxText("yes"),
                                                                             App.GetResxText("no"));
             if (wantChange)
