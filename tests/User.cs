@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using X_CuneiformMemory.Droid;
@@ -50,23 +49,12 @@ namespace X_CuneiformMemory.Tests
         protected static string Alert => FormsAppCompatActivity.LastAlert?.Title + ": " + FormsAppCompatActivity.LastAlert?.Message;
 
         /// <summary>Taps the toolbar or menu item with this text on the page shown.</summary>
-        protected static void Tap(string text, Page page = null)
+        protected static void Tap(string text)
         {
-            var item = (page ?? Shown).ToolbarItems.Single(i => i.Text == text);
+            var item = Shown.ToolbarItems.Single(i => i.Text == text);
             ((IMenuItemController)item).Activate();
         }
 
-        protected static T Find<T>(string name, Page page = null) where T : Element => (page ?? Shown).FindByName<T>(name);
-
-        protected static void WaitFor(Func<bool> done, int seconds = 10)
-        {
-            var end = DateTime.Now.AddSeconds(seconds);
-            while (!done())
-            {
-                if (DateTime.Now > end)
-                    throw new TimeoutException();
-                Thread.Sleep(50);
-            }
-        }
+        protected static T Find<T>(string name) where T : Element => Shown.FindByName<T>(name);
     }
 }

@@ -15,7 +15,7 @@ namespace Xamarin.Forms
 {
     public static class Forms
     {
-        public static bool IsInitialized { get; private set; }
+        static bool initialized;
 
         /// <summary>File that keeps Application.Properties between starts.</summary>
         public static string PropertiesPath { get; set; } = Path.Combine(
@@ -24,13 +24,13 @@ namespace Xamarin.Forms
 
         public static void Init(FormsAppCompatActivity activity, Bundle bundle)
         {
-            if (IsInitialized)
+            if (initialized)
                 return;
             Device.PlatformServices = new AndroidPlatformServices();
             Device.Info = new AndroidDeviceInfo();
             DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();
             DependencyService.Register<IDeserializer, Deserializer>();
-            IsInitialized = true;
+            initialized = true;
         }
 
         class AndroidPlatformServices : IPlatformServices
