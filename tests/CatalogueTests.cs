@@ -48,7 +48,7 @@ namespace X_CuneiformMemory.Tests
             Tap(Text("help"));
             Assert.IsType<P_Help1item>(Shown);
             Assert.Equal(Text("appName"), Shown.Title);
-            Assert.Equal(new[] { Text("help"), Text("helpSelectCunei") }, Shown.Descendants().OfType<Label>().Select(l => l.Text));
+            Assert.Equal(new[] { Text("help"), Text("helpSelectCunei") }, Labels(Shown));
         }
     }
 }

@@ -21,7 +21,7 @@ namespace X_CuneiformMemory.Tests
             Assert.Equal(Text("goBack"), Find<ToolbarItem>("Btn_goBack").Text);
             Assert.False(help.IsPresented);
             Assert.Equal(Topic("helpPrepareGame")[0], Detail.Title);
-            Assert.Equal(Topic("helpPrepareGame")[1], Detail.Descendants().OfType<Label>().Single().Text);
+            Assert.Equal(Topic("helpPrepareGame")[1], Assert.Single(Labels(Detail)));
 
             Back();
             Tap(Text("topics"));
@@ -33,7 +33,7 @@ namespace X_CuneiformMemory.Tests
             menu.SelectedItem = topics.First();
             Assert.False(help.IsPresented);
             Assert.Equal(Topic("helpCuneiWriting")[0], Detail.Title);
-            Assert.Equal(Topic("helpCuneiWriting")[1], Detail.Descendants().OfType<Label>().Single().Text);
+            Assert.Equal(Topic("helpCuneiWriting")[1], Assert.Single(Labels(Detail)));
         }
     }
 }

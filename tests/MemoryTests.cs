@@ -11,8 +11,8 @@ namespace X_CuneiformMemory.Tests
         // A pair stays open, or a miss closes, 3 s after its first cover is tapped.
         static void TapPair(BoxView first, BoxView second)
         {
-            first.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(first);
-            second.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(second);
+            TapView(first);
+            TapView(second);
             Thread.Sleep(4000);
         }
 
@@ -49,12 +49,12 @@ namespace X_CuneiformMemory.Tests
 
             var card = board.Children.OfType<Label>().First();
             var sign = App._gameData.pieces.First(p => p.id.ToString() == card.ClassId).cuneiSign;
-            card.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(card);
+            TapView(card);
             Assert.Equal(new[] { sign.cuneiform, sign.name, sign.logogram.Split('\\')[0] },
                 new[] { Find<Label>("Lbl_sign").Text, Find<Label>("Lbl_name").Text, Find<Label>("Lbl_info").Text });
 
             Tap(Text("help"));
-            Assert.Contains(Text("helpText"), Shown.Descendants().OfType<Label>().Select(l => l.Text));
+            Assert.Contains(Text("helpText"), Labels(Shown));
         }
     }
 }

@@ -42,7 +42,7 @@ namespace X_CuneiformMemory.Tests
             Assert.IsType<P_Qergebnisse>(Shown);
             Back();
             Tap(Text("help"));
-            Assert.Contains(Text("helpQuiz"), Shown.Descendants().OfType<Label>().Select(l => l.Text));
+            Assert.Contains(Text("helpQuiz"), Labels(Shown));
             Back();
             Back();
 

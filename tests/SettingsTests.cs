@@ -13,7 +13,7 @@ namespace X_CuneiformMemory.Tests
             Tap(Text("settings"));
             var about = Assert.IsType<P_About>(Shown);
             Assert.Same(about.Children[1], about.CurrentPage);
-            Assert.Contains(Text("about_txt"), about.Children[0].Descendants().OfType<Label>().Select(l => l.Text));
+            Assert.Contains(Text("about_txt"), Labels(about.Children[0]));
 
             Find<Picker>("pkr_sprache").SelectedIndex = 2;
             Assert.Equal("ar", App._mySettings.sprache);

@@ -55,6 +55,12 @@ namespace X_CuneiformMemory.Tests
             ((IMenuItemController)item).Activate();
         }
 
+        /// <summary>The texts of the labels on a page, in their order.</summary>
+        protected static string[] Labels(Page page) => page.Descendants().OfType<Label>().Select(l => l.Text).ToArray();
+
+        /// <summary>Taps a view that takes taps, such as a memory cover or card.</summary>
+        protected static void TapView(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(view);
+
         protected static T Find<T>(string name) where T : Element => Shown.FindByName<T>(name);
     }
 }
