@@ -50,6 +50,15 @@ namespace X_CuneiformMemory.Tests
             Assert.Equal(18, stored.Count);
             Assert.Equal(1, stored.Sum(e => e.anzRichtig));
             Assert.Equal(1, stored.Sum(e => e.anzFalsch));
+
+            // Statistics deleted from the quiz's results stay deleted when the quiz is left.
+            Tap(Text("quiz"));
+            Tap(Text("ergebnisse"));
+            Tap(Text("statistikAlleLöschen"));
+            Assert.IsType<P_Quiz>(Shown);
+            Back();
+            stored = JsonConvert.DeserializeObject<List<LernElement>>((string)Application.Current.Properties["gefragt"]);
+            Assert.Equal(0, stored.Sum(e => e.anzRichtig + e.anzFalsch));
         }
     }
 }

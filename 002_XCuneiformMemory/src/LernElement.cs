@@ -32,8 +32,8 @@ namespace X_CuneiformMemory
         public LernElement(string eCuneiform, string eName, string eLogogram)
         {
             cuneiform = eCuneiform;
-            logogram = eName;
-            name = eLogogram;
+            name = eName;
+            logogram = eLogogram;
             aktiv = false;
             anzRichtig = 0;
             anzFalsch = 0;

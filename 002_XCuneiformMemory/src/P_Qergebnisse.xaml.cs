@@ -12,8 +12,10 @@ namespace X_CuneiformMemory
     public partial class P_Qergebnisse : ContentPage
     {
         System.Collections.Generic.List<LernElement> quizDaten;
+        List<LernElement> gefragt;
         public P_Qergebnisse(List<LernElement> gefragt)
         {
+            this.gefragt = gefragt;
             // The context is set before InitializeComponent, so the resources[...] bindings
             // resolve when the XAML loads.
             BindingContext = new ViewModel_Base();
@@ -36,14 +38,16 @@ namespace X_CuneiformMemory
         {
             // ClassId "0", as set in the XAML, selects the "delete all" question. Any other number
             // selects the partial one.
-            string _frage = Convert.ToInt32((sender as ToolbarItem).ClassId) == 0 ? App.GetResxText("obStatistikAlleLöschen") : App.GetResxText("obStatistikTeilLöschen");
+            bool _alle = Convert.ToInt32((sender as ToolbarItem).ClassId) == 0;
+            string _frage = _alle ? App.GetResxText("obStatistikAlleLöschen") : App.GetResxText("obStatistikTeilLöschen");
             var _ret = await DisplayAlert(App.GetResxText("warning"), _frage, App.GetResxText("ok"), App.GetResxText("no"));
             if(_ret)
             {
                 quizDaten= new List<LernElement>();
-                // The cleared list is stored as an empty JSON array under "gefragt". This replaces
-                // all saved statistics, not just the answered ones shown on this page.
-                Application.Current.Properties["gefragt"] = JsonConvert.SerializeObject(quizDaten);
+                // The handed-on list is emptied in place, so the quiz page that holds it stores the
+                // deletion too. The partial delete keeps the signs not selected in the quiz.
+                gefragt.RemoveAll(l => _alle || l.aktiv);
+                Application.Current.Properties["gefragt"] = JsonConvert.SerializeObject(gefragt);
                 await Application.Current.SavePropertiesAsync();
                 await Navigation.PopAsync();
             }

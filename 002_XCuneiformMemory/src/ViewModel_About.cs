@@ -67,7 +67,7 @@ namespace X_CuneiformMemory
         {
             // Fields are set directly here so the setters do not save settings or broadcast a
             // message during construction.
-            p_selectedLanguage = App._mySettings.sprache;
+            p_selectedLanguage = Languages.Find(l => l.StartsWith(App._mySettings.sprache));
             p_selectedDialect = App._mySettings.dialect;      
         }
     }
