@@ -67,7 +67,7 @@ namespace X_CuneiformMemory
 
             var page = (Page)System.Activator.CreateInstance(item.TargetType);
             page.Title = item.Title;
-            page.BindingContext = new d<string, string>(item.Content, item.image);
+            page.BindingContext = new Paar<string, string>(item.Content, item.image);
 
             Detail = new NavigationPage(page);
             IsPresented = false;
