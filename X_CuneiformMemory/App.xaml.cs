@@ -143,7 +143,7 @@ namespace X_CuneiformMemory
 		/// Right-to-left languages, whose "flowDirection" resource contains "ToLeft", are aligned
 		/// to the end.
 		/// </summary>
-		internal static TextAlignment GetTextAllaignment()
+		internal static TextAlignment GetTextAlignment()
 		{
 			var rm = new System.Resources.ResourceManager(typeof(ResX.MyResources));
 			if(rm.GetString("flowDirection", new CultureInfo(_mySettings.sprache)).Contains("ToLeft"))

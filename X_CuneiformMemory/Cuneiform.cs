@@ -59,13 +59,13 @@ namespace X_CuneiformMemory
             set
             {
                 p_gelernt = value;
-                OnPropertyChamged("gelernt");
+                OnPropertyChanged("gelernt");
             }
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        private void OnPropertyChamged(string propertyName)
+        private void OnPropertyChanged(string propertyName)
         {
             if (PropertyChanged != null)
             {

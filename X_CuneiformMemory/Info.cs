@@ -22,7 +22,7 @@ namespace X_CuneiformMemory
                 if (p_title != value)
                 {
                     p_title = value;
-                    OnProprtyChanged("title");
+                    OnPropertyChanged("title");
                 }
             }
         }
@@ -35,7 +35,7 @@ namespace X_CuneiformMemory
                 if (p_time != value)
                 {
                     p_time = value;
-                    OnProprtyChanged("time");
+                    OnPropertyChanged("time");
                 }
             }
         }
@@ -44,7 +44,7 @@ namespace X_CuneiformMemory
         #region "Events"
         public event PropertyChangedEventHandler PropertyChanged;
 
-        void OnProprtyChanged(string propertyName)
+        void OnPropertyChanged(string propertyName)
         {
             if (PropertyChanged != null)
                 PropertyChanged(this, new PropertyChangedEventArgs(propertyName));

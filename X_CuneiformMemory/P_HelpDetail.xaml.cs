@@ -32,7 +32,7 @@ namespace X_CuneiformMemory
 		{
 			if (Device.RuntimePlatform != "Android")
 			{
-				(sender as Label).HorizontalTextAlignment = App.GetTextAllaignment();
+				(sender as Label).HorizontalTextAlignment = App.GetTextAlignment();
 			}
 		}
 	}

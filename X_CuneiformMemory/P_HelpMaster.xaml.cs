@@ -38,7 +38,7 @@ namespace X_CuneiformMemory
         {
             if (Device.RuntimePlatform != "Android")
             {
-                ((Label)sender).HorizontalTextAlignment = App.GetTextAllaignment();
+                ((Label)sender).HorizontalTextAlignment = App.GetTextAlignment();
             }
         }
     }

@@ -27,7 +27,7 @@ namespace X_CuneiformMemory
                 .Normalize(NormalizationForm.FormC);
         }
 
-        internal static string GetArabicNummbers(string text)
+        internal static string GetArabicNumbers(string text)
         {
             // The first ten entries are the Arabic-Indic digits 0–9, the last ten the ASCII digits
             // at the same positions.
