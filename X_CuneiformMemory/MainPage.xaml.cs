@@ -24,9 +24,9 @@ namespace X_CuneiformMemory
         {
             // ClassId must hold an integer string; a toolbar item without ClassId wired here would
             // make the conversion fail.
-            int count = Convert.ToInt32((sender as ToolbarItem).ClassId);
+            int ziel = Convert.ToInt32((sender as ToolbarItem).ClassId);
 
-            Navigation.PushAsync(new P_About(count));
+            Navigation.PushAsync(new P_About(ziel));
         }
         private void Btn_Cuneiform_Clicked(object sender, EventArgs e)
         {
@@ -34,11 +34,11 @@ namespace X_CuneiformMemory
         }
         private async void Btn_Help_Clicked(object sender, EventArgs e)
         {
-            int count = Convert.ToInt32((sender as ToolbarItem).ClassId);
+            int topic = Convert.ToInt32((sender as ToolbarItem).ClassId);
             // ClassId 9 comes from the secondary "topics" item and maps to -1 for all topics; the
             // help item's ClassId 4 passes through unchanged.
-            if(count== 9) { count = -1; } // alle Themen
-            await Navigation.PushAsync(new P_Help(count));
+            if(topic== 9) { topic = -1; } // alle Themen
+            await Navigation.PushAsync(new P_Help(topic));
         }
 
         // quiz   
@@ -79,19 +79,19 @@ namespace X_CuneiformMemory
         }
        async private void Btn_LernErgebnisse_Clicked(object sender, EventArgs e)
         {
-            List<LernElement> List = null;  
+            List<LernElement> gefragt = null;  
             if (Xamarin.Forms.Application.Current.Properties.ContainsKey("gefragt"))
             {
-                List = Newtonsoft.Json.JsonConvert.DeserializeObject<List<LernElement>>(Xamarin.Forms.Application.Current.Properties["gefragt"] as string);
+                gefragt = Newtonsoft.Json.JsonConvert.DeserializeObject<List<LernElement>>(Xamarin.Forms.Application.Current.Properties["gefragt"] as string);
             }
             // A missing "gefragt" key, a null deserialization result or an empty list all lead to
             // the same "no results" notice.
-            if (List == null || List.Count == 0) 
+            if (gefragt == null || gefragt.Count == 0) 
             {
                 await DisplayAlert(App.GetResxText("hnweis"), App.GetResxText("no") + ' ' + App.GetResxText("ergebnisse"), App.GetResxText("ok"));
             } else
             {
-                await Navigation.PushAsync(new P_Qergebnisse(List));
+                await Navigation.PushAsync(new P_Qergebnisse(gefragt));
             }
         }
 
