@@ -135,8 +135,7 @@ namespace X_CuneiformMemory
 		public static string GetResxText(string text)
 		{
 			var rm = new System.Resources.ResourceManager(typeof(ResX.MyResources));
-			var returnString = rm.GetString(text, new CultureInfo(_mySettings.sprache));
-			return returnString;
+			return rm.GetString(text, new CultureInfo(_mySettings.sprache));
 		}
 
 		/// <summary>

@@ -29,7 +29,7 @@ namespace X_CuneiformMemory
         {
             // Android pages keep no back button, so only other platforms get the resource-driven
             // text direction.
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 ToolbarItems.Remove(Btn_goBack);
             }

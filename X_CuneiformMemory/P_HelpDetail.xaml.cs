@@ -18,7 +18,7 @@ namespace X_CuneiformMemory
 
 			// Android is skipped; other platforms take the reading direction from the app's
 			// language settings each time the page appears.
-			if (Device.RuntimePlatform != "Android")
+			if (Device.RuntimePlatform != Device.Android)
 			{
 				FlowDirection = App.GetFlowDirection();
 			}
@@ -30,7 +30,7 @@ namespace X_CuneiformMemory
 		/// </summary>
 		void Label_BindingContextChanged(object sender, System.EventArgs e)
 		{
-			if (Device.RuntimePlatform != "Android")
+			if (Device.RuntimePlatform != Device.Android)
 			{
 				(sender as Label).HorizontalTextAlignment = App.GetTextAlignment();
 			}

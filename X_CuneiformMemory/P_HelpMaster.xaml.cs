@@ -22,7 +22,7 @@ namespace X_CuneiformMemory
 			InitializeComponent();
             ListView = MenuItemsListView;
 
-            if (Device.RuntimePlatform != "Android")
+            if (Device.RuntimePlatform != Device.Android)
             {
                 // The list is right-to-left only when the "flowDirection" resource for the chosen
                 // language contains "ToLeft".
@@ -36,7 +36,7 @@ namespace X_CuneiformMemory
         /// </summary>
         void Label_BindingContextChanged(object sender, EventArgs e)
         {
-            if (Device.RuntimePlatform != "Android")
+            if (Device.RuntimePlatform != Device.Android)
             {
                 ((Label)sender).HorizontalTextAlignment = App.GetTextAlignment();
             }

@@ -12,9 +12,9 @@ namespace X_CuneiformMemory
             // including the default, uses the cuneiform font.
             if (App._mySettings.dialect.Contains("BA"))
             {
-                return (Style)Application.Current.Resources["CuneiAssyrianStyle"];
+                return Application.Current.Resources["CuneiAssyrianStyle"];
             }
-            return (Style)Application.Current.Resources["CuneiformStyle"];
+            return Application.Current.Resources["CuneiformStyle"];
         }
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
@@ -93,7 +93,7 @@ namespace X_CuneiformMemory
             // Null passes through unchanged.
             if (value == null)
             {
-                return value; ;
+                return value;
             }
 
             var splited = value.ToString().Split('\\');

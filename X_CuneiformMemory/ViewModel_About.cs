@@ -13,7 +13,7 @@ namespace X_CuneiformMemory
             set
             {
                 p_selectedLanguage = value;
-                SetLanguage(); ;
+                SetLanguage();
             }
         }
 

@@ -11,8 +11,7 @@ namespace X_CuneiformMemory
         /// </summary>
         public static Task<T> GetEmbeddedXML<T>(string fileName)
         {
-            var assembly = typeof(XStorage).Assembly;
-            using (Stream stream = assembly.GetManifestResourceStream(typeof(XStorage).Namespace + "." + fileName))
+            using (Stream stream = typeof(XStorage).Assembly.GetManifestResourceStream(typeof(XStorage).Namespace + "." + fileName))
             {
                 return Task.FromResult((T)new XmlSerializer(typeof(T)).Deserialize(stream));
             }
